@@ -1,0 +1,70 @@
+using UnityEngine;
+using UnityEngine.UI;
+[System.Serializable]
+public partial class fade : MonoBehaviour {
+    public fade() {
+    }
+    public virtual void Update() {
+        bool tr = true;
+        if (fafa == tr) {
+            Color c = fadepanel.color;
+            c.a = fadepanel.color.a + Time.deltaTime;
+            fadepanel.color = c;
+        }
+        else
+        {
+            Color c = fadepanel.color;
+            c.a = fadepanel.color.a - (0.5f * Time.deltaTime);
+            fadepanel.color = c;
+            // The panel turns off once alpha falls to 0.1 or below, ending the fade-out.
+            if (! (fadepanel.color.a > 0.1f))
+                fadepanel.enabled = false;
+        }
+    }
+    public virtual void Fadein() {
+        fafa = true;
+        fadepanel.enabled = true;
+        // Item controls stay hidden while the screen is faded in and return only in Fadeout.
+        itemimage.enabled = false;
+        itembutton.enabled = false;
+    }
+    public virtual void FadeinEXIT() {
+        fafa = true;
+        fadepanel.enabled = true;
+        Color c = fadepanel.color;
+        c.a = 0.1f;
+        fadepanel.color = c;
+        c = fadepanel.color;
+        // Color channels run 0..1, so 255 is far above 1, the same as full white for display.
+        c.r = 255;
+        fadepanel.color = c;
+        c = fadepanel.color;
+        c.g = 255;
+        fadepanel.color = c;
+        c = fadepanel.color;
+        c.b = 255;
+        fadepanel.color = c;
+        itemimage.enabled = false;
+        itembutton.enabled = false;
+    }
+    public virtual void Fadeout() {
+        fafa = false;
+        fadepanel.enabled = true;
+        // Starts fully opaque black; Update then lowers alpha by 0.5 per second, about 1.8 seconds
+        // to reach 0.1.
+        fadepanel.color = Color.black;
+        itemimage.enabled = true;
+        itembutton.enabled = true;
+        Color c = fadepanel.color;
+        c.r = 0;
+        fadepanel.color = c;
+        c = fadepanel.color;
+        c.g = 0;
+        fadepanel.color = c;
+        c = fadepanel.color;
+        c.b = 0;
+        fadepanel.color = c;
+    }
+    public virtual void Main() {
+    }
+}
