@@ -1,6 +1,12 @@
 using UnityEngine;
 [System.Serializable]
 public partial class BloodSplatter : MonoBehaviour {
+    public Texture2D bloodTexture;
+    public Color startColor;
+    public Color endColor;
+    public float duration;
+    private float t;
+    internal Color currentColor;
     public BloodSplatter() {
         startColor = new Color(1, 1, 1, 1);
         endColor = new Color(1, 1, 1, 0);

@@ -2,6 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 [System.Serializable]
 public partial class GOC : MonoBehaviour {
+    public Image fadepanel;
+    public Text te;
+    public AudioSource audi;
+    private bool stop;
     public GOC() {
     }
     public virtual void Update() {

@@ -2,6 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 [System.Serializable]
 public partial class Clear_ivent : MonoBehaviour {
+    public Canvas can;
+    public Image ima;
+    public Text te;
     public Clear_ivent() {
     }
     public virtual void Start() {

@@ -2,6 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 [System.Serializable]
 public partial class fade : MonoBehaviour {
+    private bool fafa;
+    public Image fadepanel;
+    public Image itemimage;
+    public Button itembutton;
     public fade() {
     }
     public virtual void Update() {

@@ -2,6 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 [System.Serializable]
 public partial class titlefade : MonoBehaviour {
+    private bool off;
+    private bool on;
+    public Image fade;
     public titlefade() {
     }
     public virtual void Start() {

@@ -1,6 +1,7 @@
 using UnityEngine;
 [System.Serializable]
 public partial class triggeredAudio : MonoBehaviour {
+    public AudioClip winner;
     public triggeredAudio() {
     }
     public virtual void Start() {

@@ -20,7 +20,7 @@ public class NendUnity2 : MonoBehaviour
 
         if (startshow)
         {
-            Invoke("nend", 1f);
+            Invoke("Click", 1f);
         }
     }
 
