@@ -15,7 +15,8 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
-		internal bool destroyed;
+		internal bool destroyed; // gone: compares equal to null
+		internal bool doomed;    // Destroy was called: gets no more calls, and is gone at the frame's end
 
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public static bool operator ==(Object a, Object b) => (a is null || a.destroyed) ? (b is null || b.destroyed) : ReferenceEquals(a, b);
@@ -25,7 +26,9 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0f)
 		{
-			if (obj) Host.destroys.Add((obj, Time.time + t));
+			if (!obj) return;
+			obj.doomed |= t <= 0f;
+			Host.destroys.Add((obj, Time.time + t));
 		}
 
 		public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
@@ -46,7 +49,7 @@ namespace UnityEngine
 			return (T)(Object)copy;
 		}
 
-		internal virtual void Kill() => destroyed = true;
+		internal virtual void Kill() => destroyed = doomed = true;
 	}
 
 	public sealed class GameObject : Object
@@ -92,9 +95,9 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
-			if (active && !destroyed)
+			if (active && !doomed)
 				foreach (var b in components.OfType<MonoBehaviour>().ToList())
-					received |= Host.Call(b, methodName, value);
+					if (!b.doomed) received |= Host.Call(b, methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
@@ -165,6 +168,8 @@ namespace UnityEngine
 			Time.time = Time.deltaTime = 0f;
 			Time.timeScale = 1f;
 			Application.loadedLevelName = "";
+			Screen.width = 800;
+			Screen.height = 480;
 		}
 
 		/// <summary>Builds objects as a level load does: every component's Awake after all are built.</summary>
@@ -196,7 +201,7 @@ namespace UnityEngine
 			foreach (var i in invokes.Where(i => i.at <= Time.time).OrderBy(i => i.at).ToList())
 			{
 				invokes.Remove(i);
-				if (i.b) Call(i.b, i.method, null);
+				if (!i.b.doomed && !i.b.gameObject.doomed) Call(i.b, i.method, null);
 			}
 			Each("LateUpdate");
 			Each("OnGUI");
@@ -234,7 +239,7 @@ namespace UnityEngine
 			Touches.Clear();
 		}
 
-		static bool Runs(Behaviour b) => b.enabled && !b.destroyed && b.gameObject.active;
+		static bool Runs(Behaviour b) => b.enabled && !b.doomed && !b.gameObject.doomed && b.gameObject.active;
 
 		static List<MonoBehaviour> Running() => objects.Where(g => g.active).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
 

@@ -378,7 +378,7 @@ public class JobTests : Scene
 			var effect = new GameObject("Dust");
 			effect.SetActive(false);
 			Add<effectDestroy>(effect, e => e.DestroyTime = 1f);
-			Add<flag_instant>(wall, f => { f.effect = effect; f.Flagnum = 3; });
+			Add<flag_instant>(new GameObject("Rubble"), f => { f.effect = effect; f.Flagnum = 3; });
 			door = new GameObject("Door");
 			doorOpen = new GameObject("DoorOpen");
 			doorOpen.SetActive(false);
