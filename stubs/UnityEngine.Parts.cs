@@ -130,7 +130,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -148,7 +147,7 @@ namespace UnityEngine
 				Vector3 to = c.transform.position - ray.origin;
 				float along = Vector3.Dot(to, ray.direction);
 				if (along < 0f || along > maxDistance || along >= hit.distance || (to - ray.direction * along).magnitude > Radius) continue;
-				hit = new RaycastHit { collider = c, point = ray.origin + ray.direction * along, distance = along };
+				hit = new RaycastHit { collider = c, distance = along };
 			}
 			return hit.collider != null;
 		}
