@@ -84,9 +84,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-		public static GameObject Find(string name) => Host.objects.FirstOrDefault(g => g.active && !g.destroyed && g.name == name);
+		public static GameObject Find(string name) => Host.objects.FirstOrDefault(g => g.active && g.name == name);
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
