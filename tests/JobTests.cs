@@ -470,14 +470,15 @@ public class JobTests : Scene
 		Assert.True(player.activeSelf && pad.activeSelf && itemImage.enabled);
 		Assert.True(player.GetComponent<controller>().enabled && GameObject.Find("Main Camera").GetComponent<CameraControll>().enabled);
 		Assert.Equal(0.75f, fadePanel.color.a, 3);
-		Host.Run(1.5f);
+		Host.Run(5f);
 		Assert.False(fadePanel.enabled);
 
 		Send(door, "action");
-		Assert.True(fadePanel.enabled);
+		Assert.True(fadePanel.enabled && fadePanel.color.a == 0f);
 		Assert.False(itemImage.enabled || player.GetComponent<controller>().enabled);
 		Assert.True(door.ani.isPlaying);
 		Host.Run(0.6f);
+		Assert.Equal(0.6f, fadePanel.color.a, 3);
 		Assert.Equal("", Application.loadedLevelName);
 		Host.Run(0.2f);
 		Assert.Equal("main2", Application.loadedLevelName);

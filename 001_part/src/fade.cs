@@ -28,6 +28,9 @@ public partial class fade : MonoBehaviour {
     public virtual void Fadein() {
         fafa = true;
         fadepanel.enabled = true;
+        Color c = fadepanel.color;
+        c.a = 0;
+        fadepanel.color = c;
         // Item controls stay hidden while the screen is faded in and return only in Fadeout.
         itemimage.enabled = false;
         itembutton.enabled = false;
