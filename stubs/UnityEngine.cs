@@ -16,7 +16,7 @@ namespace UnityEngine
 	{
 		public string name;
 		internal bool destroyed; // gone: compares equal to null
-		internal bool doomed;    // Destroy was called: gets no more calls, and is gone at the frame's end
+		internal bool doomed;    // Destroy was called: gets no more messages, but this frame's updates, and is gone at the frame's end
 
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public static bool operator ==(Object a, Object b) => (a is null || a.destroyed) ? (b is null || b.destroyed) : ReferenceEquals(a, b);
@@ -245,7 +245,7 @@ namespace UnityEngine
 
 		static void Each(string method)
 		{
-			foreach (var b in Running()) if (b.started && Runs(b)) Call(b, method, null);
+			foreach (var b in Running()) if (b.started && b.enabled) Call(b, method, null);
 		}
 
 		/// <summary>Calls the named method of a script, as Unity does by name; false when it has none.</summary>
