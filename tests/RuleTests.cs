@@ -105,7 +105,7 @@ public class RuleTests : Scene
 			dials = new[] { 3, 1 }.Select(right => Add<Ansyoubangou>(new GameObject("Dial"), d => { d.NumText = Add<Text>(d.gameObject); d.seikaiNum = right; })).ToArray();
 			closeUp = new GameObject("CloseUp");
 			Add<Destroy_scene>(closeUp);
-			Add<Ansyoubangou_main>(closeUp, m => { m.scene = closeUp; m.AnsyoubangouScript = dials; m.FLAGnum = 22; m.UnLockSE = Clip("unlock"); });
+			Add<Ansyoubangou_main>(new GameObject("Dials"), m => { m.scene = closeUp; m.AnsyoubangouScript = dials; m.FLAGnum = 22; m.UnLockSE = Clip("unlock"); });
 		});
 		Time.timeScale = 0f;
 		for (int i = 0; i < 9; i++) Send(dials[1], "Click");
@@ -123,6 +123,8 @@ public class RuleTests : Scene
 		Assert.True(Heard("unlock") && cam.enabled);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(closeUp);
+		Host.Run(0.1f);
+		Assert.Single(Host.Said, "sound: unlock");
 	}
 
 	[Fact]

@@ -113,8 +113,10 @@ public class WorldTests : Scene
 		var names = new[] { "Objactive", "FlagSend", "Send", "LightZone", "2F" };
 		foreach (var n in names) GameObject.Find(n).SendMessage("OnTriggerEnter", Body("Enemy"));
 		GameObject.Find("Objactive").SendMessage("OnTriggerEnter", Body());
-		GameObject.Find("FlagSend").SendMessage("OnTriggerEnter", Body());
 		Assert.False(shown.activeSelf || door.isPlaying || bulb.enabled || timer.enabled);
+		GameObject.Find("FlagSend").SendMessage("OnTriggerEnter", Body());
+		Assert.True(door.isPlaying);
+		door.Stop();
 
 		PlayerPrefs.SetInt("FLAG1", 1);
 		foreach (var n in names) GameObject.Find(n).SendMessage("OnTriggerEnter", Body());
@@ -145,6 +147,7 @@ public class WorldTests : Scene
 		Host.Load(() =>
 		{
 			Add<Flag_Destroy>(new GameObject("Gone"), f => f.FLAGnum = 5);
+			Add<flag_instant>(new GameObject("Rubble"), f => { f.effect = Obj("Dust"); f.Flagnum = 5; });
 			var l = new GameObject("Lamp");
 			Add<light_off>(l, o => o.li = lamp = Add<Light>(l));
 			var w = new GameObject("Wall");
@@ -162,7 +165,7 @@ public class WorldTests : Scene
 			manager = Add<Flag_on_manager>(new GameObject("Manager"), m => { m.Flagnum = 7; m.FlagOn = new bool[12]; });
 		});
 		Host.Frame();
-		Assert.Null(GameObject.Find("Gone"));
+		Assert.Null(GameObject.Find("Gone") ?? GameObject.Find("Dust(Clone)"));
 		Assert.False(lamp);
 		Assert.True(wall.isPlaying && window.isPlaying && box.isPlaying && obj1.activeSelf);
 		Assert.False(Heard("grind"));

@@ -33,6 +33,7 @@ public class Ansyoubangou_main : MonoBehaviour {
             script = GameObject.Find("Main Camera").GetComponent<CameraControll>();
             script.enabled = true;
             scene.SendMessage("Click");
+            Destroy(this);
         }
         else
         {

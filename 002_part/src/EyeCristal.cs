@@ -28,6 +28,7 @@ public class EyeCristal : MonoBehaviour {
 			R_eye.SetActive(true);
 			B_eye.SetActive(true);
 			Destroy (this);
+			enabled = false;
 		}
 	
 	}

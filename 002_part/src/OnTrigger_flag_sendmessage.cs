@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sends Sendmessa when the player enters with FLAG+FlagNum set.
+/// Sends Sendmessa when the player enters before FLAG+FlagNum is saved; once it is saved, the
+/// trigger is gone.
 /// </summary>
 public class OnTrigger_flag_sendmessage : MonoBehaviour {
 	public GameObject SendObj;
@@ -16,13 +17,13 @@ public class OnTrigger_flag_sendmessage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// A saved FlagNum removes this object in Update, before entry can pass the same flag test.
+		// Also removed if another script saves the flag during play.
 		if (PlayerPrefs.HasKey ("FLAG" + FlagNum)) {
 						Destroy (gameObject);
 				}
 	}
 	void OnTriggerEnter(Collider col){
-		if (col.tag == "Player" && PlayerPrefs.HasKey ("FLAG" + FlagNum)) {
+		if (col.tag == "Player" && !PlayerPrefs.HasKey ("FLAG" + FlagNum)) {
 			SendObj.SendMessage(Sendmessa,SendMessageOptions.DontRequireReceiver);
 			Destroy(gameObject);
 		}

@@ -55,7 +55,7 @@ public class PlayerController : MonoBehaviour {
 				direction += transform.forward * SPEED;
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (inputDirection), 0.3f);
 				// A stick deflection under 0.9 walks; 0.9 or more runs.
-				if (inputDirection.magnitude < 0.9f) {
+				if (new Vector3 (axisX, 0, axisZ).magnitude < 0.9f) {
 					SPEED = speed;
 				} else {
 					SPEED = runspeed;

@@ -14,7 +14,7 @@ public class clear : MonoBehaviour {
 	void Update () {
 		// Lookups repeat every frame until both are found, so the player and camera need not exist
 		// at Start.
-		if (script1 == null || script2 ==null) {
+		if ((script1 == null || script2 ==null) && GameObject.Find ("Player") != null && GameObject.Find ("Main Camera") != null) {
 			script1 = GameObject.Find ("Player").GetComponent<controller> ();
 			script2 = GameObject.Find ("Main Camera").GetComponent<CameraControll> ();
 		}

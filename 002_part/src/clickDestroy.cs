@@ -15,7 +15,7 @@ public class clickDestroy : MonoBehaviour {
 	
 	void Update () {
 		// The camera script is looked up lazily because Main Camera may not exist yet.
-		if (script == null) {
+		if (script == null && GameObject.Find ("Main Camera") != null) {
 			script = GameObject.Find ("Main Camera").GetComponent<CameraControll>();
 		}
 	}

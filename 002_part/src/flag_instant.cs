@@ -9,6 +9,7 @@ public class flag_instant : MonoBehaviour {
 		// If the flag is already saved at load, there is no effect, so it is not replayed.
 		if (PlayerPrefs.HasKey ("FLAG"+Flagnum)) {
 			Destroy (this);
+			enabled = false;
 		}
 	}
 	

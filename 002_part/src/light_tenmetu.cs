@@ -18,7 +18,7 @@ public class light_tenmetu : MonoBehaviour {
 	void Update () {
 		timer += Time.deltaTime;
 		// time starts at 0, so the first flicker happens immediately.
-		if (timer >= time) {
+		if (timer >= time && li.enabled) {
 			li.enabled = false;
 			audi.Play();
 			// Each flicker lasts 0.1 s.
