@@ -16,7 +16,7 @@ namespace UnityEngine
 	{
 		public string name;
 		internal bool destroyed; // gone: compares equal to null
-		internal bool doomed;    // Destroy was called: gets no more messages, but this frame's updates, and is gone at the frame's end
+		internal bool doomed;    // Destroy was called: no more Start, messages or Invokes (this frame's Update still runs), gone at the frame's end
 
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public static bool operator ==(Object a, Object b) => (a is null || a.destroyed) ? (b is null || b.destroyed) : ReferenceEquals(a, b);

@@ -165,7 +165,8 @@ public class WorldTests : Scene
 			manager = Add<Flag_on_manager>(new GameObject("Manager"), m => { m.Flagnum = 7; m.FlagOn = new bool[12]; });
 		});
 		Host.Frame();
-		Assert.Null(GameObject.Find("Gone") ?? GameObject.Find("Dust(Clone)"));
+		Assert.Null(GameObject.Find("Gone"));
+		Assert.Null(GameObject.Find("Dust(Clone)"));
 		Assert.False(lamp);
 		Assert.True(wall.isPlaying && window.isPlaying && box.isPlaying && obj1.activeSelf);
 		Assert.False(Heard("grind"));
