@@ -9,8 +9,7 @@ public partial class GOC : MonoBehaviour {
     public GOC() {
     }
     public virtual void Update() {
-        bool tr = true;
-        if (fadepanel.enabled == tr) {
+        if (fadepanel.enabled) {
             Color fc = fadepanel.color;
             // Clamping to 0.4 before adding deltaTime means alpha never passes 0.4 plus one
             // frame's delta.

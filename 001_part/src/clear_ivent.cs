@@ -10,8 +10,7 @@ public partial class Clear_ivent : MonoBehaviour {
     public virtual void Start() {
     }
     public virtual void Update() {
-        bool tr = true;
-        if (can.enabled == tr) {
+        if (can.enabled) {
             Color ic = ima.color;
             // Alpha rises 0.5 per second, so image and text reach full opacity about 2 seconds
             // after clear().

@@ -9,8 +9,7 @@ public partial class fade : MonoBehaviour {
     public fade() {
     }
     public virtual void Update() {
-        bool tr = true;
-        if (fafa == tr) {
+        if (fafa) {
             Color c = fadepanel.color;
             c.a = fadepanel.color.a + Time.deltaTime;
             fadepanel.color = c;

@@ -11,15 +11,14 @@ public partial class titlefade : MonoBehaviour {
         off = true;
     }
     public virtual void Update() {
-        bool tr = true;
-        if (off == tr) {
+        if (off) {
             Color c = fade.color;
             c.a = fade.color.a - Time.deltaTime;
             fade.color = c;
             // Invoke is queued again every frame while off is true, so A may run several times.
             Invoke("A", 1);
         }
-        if (on == tr) {
+        if (on) {
             Color c = fade.color;
             c.a = fade.color.a + Time.deltaTime;
             fade.color = c;
