@@ -14,9 +14,7 @@ public partial class GOC : MonoBehaviour {
             // Clamping to 0.4 before adding deltaTime means alpha never passes 0.4 plus one
             // frame's delta.
             fc.a = Mathf.Clamp(fadepanel.color.a, 0, 0.4f);
-            fadepanel.color = fc;
-            fc = fadepanel.color;
-            fc.a = (fadepanel.color.a + Time.deltaTime);
+            fc.a += Time.deltaTime;
             fadepanel.color = fc;
             te.enabled = true;
             Color tc = te.color;

@@ -39,15 +39,9 @@ public partial class fade : MonoBehaviour {
         fadepanel.enabled = true;
         Color c = fadepanel.color;
         c.a = 0.1f;
-        fadepanel.color = c;
-        c = fadepanel.color;
         // Color channels run 0..1, so 255 is far above 1, the same as full white for display.
         c.r = 255;
-        fadepanel.color = c;
-        c = fadepanel.color;
         c.g = 255;
-        fadepanel.color = c;
-        c = fadepanel.color;
         c.b = 255;
         fadepanel.color = c;
         itemimage.enabled = false;
@@ -63,11 +57,7 @@ public partial class fade : MonoBehaviour {
         itembutton.enabled = true;
         Color c = fadepanel.color;
         c.r = 0;
-        fadepanel.color = c;
-        c = fadepanel.color;
         c.g = 0;
-        fadepanel.color = c;
-        c = fadepanel.color;
         c.b = 0;
         fadepanel.color = c;
     }
