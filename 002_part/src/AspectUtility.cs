@@ -17,7 +17,7 @@ public class AspectUtility : MonoBehaviour {
     {
         float target_aspect = width / height;
 
-        float window_aspect = (float)Screen.width / (float)Screen.height;
+        float window_aspect = (float)Screen.width / Screen.height;
         float scale = window_aspect / target_aspect;
         Rect rect = new Rect(0f, 0f, 1f, 1f);
         // Example: a 4:3 target on a 16:9 window gives scale 1.333, width 0.75 and x 0.125. A

@@ -58,7 +58,7 @@ public class CameraControll : MonoBehaviour
 					// touchstop lets only one touchposi marker spawn per press; it is reset when
 					// the touch ends.
 					if (touchstop) {
-							Vector3 into = (Vector3)touch.position;
+							Vector3 into = touch.position;
 							// ScreenToWorldPoint needs a depth, so the marker is placed 0.5 units
 							// in front of the camera.
 							into.z = 0.5f;
@@ -67,7 +67,7 @@ public class CameraControll : MonoBehaviour
 					}
 
 					//Rayをタッチした座標からカメラを通した先に飛ばす
-					Ray ray = Camera.main.ScreenPointToRay ((Vector3)touch.position);
+					Ray ray = Camera.main.ScreenPointToRay (touch.position);
 					RaycastHit hit = new RaycastHit ();
 
 					// Only colliders within touchrange respond, and only the first hit receives
