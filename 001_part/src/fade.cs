@@ -2,14 +2,14 @@ using UnityEngine;
 using UnityEngine.UI;
 [System.Serializable]
 public partial class fade : MonoBehaviour {
-    private bool fafa;
+    private bool fadingIn;
     public Image fadepanel;
     public Image itemimage;
     public Button itembutton;
     public fade() {
     }
     public virtual void Update() {
-        if (fafa) {
+        if (fadingIn) {
             Color c = fadepanel.color;
             c.a = fadepanel.color.a + Time.deltaTime;
             fadepanel.color = c;
@@ -25,7 +25,7 @@ public partial class fade : MonoBehaviour {
         }
     }
     public virtual void Fadein() {
-        fafa = true;
+        fadingIn = true;
         fadepanel.enabled = true;
         Color c = fadepanel.color;
         c.a = 0;
@@ -35,7 +35,7 @@ public partial class fade : MonoBehaviour {
         itembutton.enabled = false;
     }
     public virtual void FadeinEXIT() {
-        fafa = true;
+        fadingIn = true;
         fadepanel.enabled = true;
         Color c = fadepanel.color;
         c.a = 0.1f;
@@ -48,7 +48,7 @@ public partial class fade : MonoBehaviour {
         itembutton.enabled = false;
     }
     public virtual void Fadeout() {
-        fafa = false;
+        fadingIn = false;
         fadepanel.enabled = true;
         // Starts fully opaque black; Update then lowers alpha by 0.5 per second, about 1.8 seconds
         // to reach 0.1.

@@ -9,7 +9,7 @@ public class Dead : MonoBehaviour {
 	public float y; 
 	public float z; 	//それぞれの数値を入れる為の変数
 	private Image GameOverpanel;
-	bool n;
+	bool falling;
 	// Use this for initialization
 	void Start () {
 		y = transform.localEulerAngles.y; //回転するY軸の数値をyにいれる
@@ -21,7 +21,7 @@ public class Dead : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (n) {
+		if (falling) {
 						x = Mathf.Clamp (x, x, 90);
 						transform.localEulerAngles = new Vector3 (x, y, z);
 						x += 100 * Time.deltaTime;
@@ -40,6 +40,6 @@ public class Dead : MonoBehaviour {
 		Application.LoadLevel("title");
 	}
 	void a(){
-		n=true;
+		falling=true;
 	}
 }
